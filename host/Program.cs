@@ -1,0 +1,110 @@
+// The host: plays Unity's part for the game's scripts. It holds the build list, makes each scene's
+// objects in code, runs the frames and feeds the taps and keys that a user types, one a line.
+using System;
+using System.Linq;
+using UnityEngine;
+
+public static class Program
+{
+	public static void Main(string[] args)
+	{
+		Start(args.Contains("android"));
+		for (string line; (line = Console.ReadLine()) != null;) Run(line);
+		PlayerPrefs.Save();
+	}
+
+	public static void Start(bool android)
+	{
+		Application.platform = android ? RuntimePlatform.Android : RuntimePlatform.LinuxPlayer;
+		Player.scenes = new() { ("MainMenu", MainMenu), ("Levels", () => { }), ("LevelSelection", () => { }) };
+		for (int i = 1; i <= 10; i++) Player.scenes.Add(("Level" + i, () => { }));
+		Run("scene 0");
+	}
+
+	public static void Run(string line)
+	{
+		string[] words = line.Split(' ', 2, StringSplitOptions.TrimEntries);
+		string arg = words.Length > 1 ? words[1] : "";
+		switch (words[0])
+		{
+			case "click":
+				var target = Player.objects.FirstOrDefault(o => o.name == arg);
+				if (target == null) { Console.WriteLine($"no object {arg}"); return; }
+				Input.mousePosition = target.transform.position;
+				Input.buttonDown = true;
+				Player.Frame();
+				break;
+			case "key":
+				Input.keyDown = Enum.Parse<KeyCode>(arg);
+				Player.Frame();
+				Input.keyUp = Enum.Parse<KeyCode>(arg);
+				Player.Frame();
+				break;
+			case "wait":
+				Player.Wait(float.Parse(arg));
+				break;
+			case "scene":
+				Application.LoadLevel(int.Parse(arg));
+				Player.Load();
+				Player.Frame();
+				break;
+			case "show":
+				foreach (var o in Player.objects.Where(o => o.transform.parent == null)) Show(o.transform, "");
+				break;
+			default:
+				Console.WriteLine("commands: click NAME, key Escape, wait SECONDS, scene N, show");
+				break;
+		}
+	}
+
+	static void Show(Transform t, string indent)
+	{
+		Console.WriteLine($"{indent}{t.name} {(t.gameObject.activeSelf ? "active" : "inactive")} at {t.position}"
+			+ (t.rotation.Equals(Quaternion.identity) ? "" : $" turned {t.rotation}"));
+		foreach (var c in t.gameObject.GetComponents<Component>().Skip(1))
+			Console.WriteLine($"{indent}  + {c.GetType().Name}" + (c is Behaviour b ? (b.enabled ? " on" : " off") : "") + c switch
+			{
+				TextMesh m => $" \"{m.text}\"",
+				SpriteRenderer s => " " + s.color,
+				Animation a => " playing " + a.playing,
+				_ => ""
+			});
+		for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), indent + "    ");
+	}
+
+	static AudioClip Clip(string name) => new AudioClip { name = name };
+
+	static GameObject Make(string name, float x, float y, bool collider = false, bool active = true)
+	{
+		var o = new GameObject(name);
+		o.transform.position = new Vector3(x, y, 0);
+		if (collider) o.AddComponent<BoxCollider>();
+		o.SetActive(active);
+		return o;
+	}
+
+	static GameObject MainCamera()
+	{
+		var cam = Make("Main Camera", 0, 0);
+		cam.tag = "MainCamera";
+		cam.transform.position = new Vector3(0, 0, -10);
+		cam.AddComponent<Camera>();
+		return cam;
+	}
+
+	static GameObject Button(string name, float x, float y)
+	{
+		var o = Make(name, x, y, true);
+		o.AddComponent<SpriteRenderer>();
+		return o;
+	}
+
+	static void MainMenu()
+	{
+		var menu = MainCamera().AddComponent<MainMenuButtonScript>();
+		menu.buttonClick = Clip("buttonClick");
+		menu.playButton = Button("Play", 0, 2);
+		menu.moreButton = Button("More", 0, 0);
+		menu.exitButton = Button("Exit", 0, -2);
+	}
+}

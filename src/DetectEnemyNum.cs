@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DetectEnemyNum : MonoBehaviour {
+
+	public static bool hasEscaped;
+}

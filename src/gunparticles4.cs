@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// A gun effect that the level intros switch off.
+public class gunparticles4 : MonoBehaviour {
+}
