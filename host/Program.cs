@@ -16,7 +16,7 @@ public static class Program
 	public static void Start(bool android)
 	{
 		Application.platform = android ? RuntimePlatform.Android : RuntimePlatform.LinuxPlayer;
-		Player.scenes = new() { ("MainMenu", MainMenu), ("Levels", () => { }), ("LevelSelection", () => { }) };
+		Player.scenes = new() { ("MainMenu", MainMenu), ("Levels", LevelsScene), ("LevelSelection", SelectionScene) };
 		for (int i = 1; i <= 10; i++) Player.scenes.Add(("Level" + i, () => { }));
 		Run("scene 0");
 	}
@@ -106,5 +106,40 @@ public static class Program
 		menu.playButton = Button("Play", 0, 2);
 		menu.moreButton = Button("More", 0, 0);
 		menu.exitButton = Button("Exit", 0, -2);
+	}
+
+	// Ten objects in a row, named NAME1 to NAME10.
+	static GameObject[] Row(string name, bool collider, bool active)
+	{
+		var row = new GameObject[10];
+		for (int i = 0; i < 10; i++) row[i] = Make(name + (i + 1), 2 * i - 9, 0, collider, active);
+		return row;
+	}
+
+	static void LevelsScene()
+	{
+		MainCamera();
+		var levels = Make("Levels", 0, 5).AddComponent<Levels>();
+		levels.gameObject.AddComponent<AudioSource>();
+		levels.buttonsound = Clip("buttonsound");
+		levels.levels = Row("Level", true, true);
+		foreach (var level in levels.levels) level.GetComponent<BoxCollider>().enabled = false;
+		levels.locked = Row("Lock", false, true);
+		levels.loading = Make("loading", 0, 3, active: false);
+		levels.buttonBack = Make("Back", 0, -3, true);
+	}
+
+	static void SelectionScene()
+	{
+		MainCamera();
+		var selection = Make("LevelSelection", 0, 5).AddComponent<LevelSelectionSceneScript>();
+		selection.gameObject.AddComponent<AudioSource>();
+		selection.sound_touch = Clip("sound_touch");
+		selection.LevelPictures = Row("Picture", true, true);
+		selection.Locks = Row("Lock", false, false);
+		selection.levelLockedDialogue = Make("levelLockedDialogue", 0, 3, active: false);
+		Make("OK", 0, 3, true).transform.parent = selection.levelLockedDialogue.transform;
+		selection.Backbutton = Make("Backbutton", 0, -3, true);
+		selection.loading = Make("loading", 0, -5, active: false);
 	}
 }

@@ -74,9 +74,8 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 		{
 			PlayerPrefs.Save();
 				loading.SetActive(true);
-				// The scene index comes from the stored unlocked count plus two, not from the
-				// tapped index.
-				Application.LoadLevel(PlayerPrefs.GetInt("levels")+2);
+				// Picture index 0 is Level1, which is build scene 3.
+				Application.LoadLevel(temp+3);
 			
 		}
 		else

@@ -31,10 +31,13 @@ public class MainMenuTests
 		Assert.Equal(0, Application.loadedLevel);
 	}
 
-	[Fact]
-	public void OnAndroidBackReleasedShowsTheExitDialogMadeAtStart()
+	[Theory]
+	[InlineData(0)]
+	[InlineData(1)]
+	public void OnAndroidBackReleasedShowsTheExitDialogMadeAtStart(int scene)
 	{
-		string output = Host.Start(true);
+		Host.Start(true);
+		string output = Host.Type("scene " + scene);
 		Assert.Contains("CreateExitDialog()", output);
 		Assert.DoesNotContain("ShowExitDialog()", output);
 		Assert.Contains("ShowExitDialog()", Host.Type("key Escape"));
