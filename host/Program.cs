@@ -17,7 +17,7 @@ public static class Program
 	{
 		Application.platform = android ? RuntimePlatform.Android : RuntimePlatform.LinuxPlayer;
 		Player.scenes = new() { ("MainMenu", MainMenu), ("Levels", LevelsScene), ("LevelSelection", SelectionScene) };
-		for (int i = 1; i <= 10; i++) Player.scenes.Add(("Level" + i, () => { }));
+		for (int i = 1; i <= 10; i++) Player.scenes.Add(("Level" + i, LevelScene));
 		Run("scene 0");
 	}
 
@@ -66,7 +66,7 @@ public static class Program
 			{
 				TextMesh m => $" \"{m.text}\"",
 				SpriteRenderer s => " " + s.color,
-				Animation a => " playing " + a.playing,
+				Animation a when a.playing != null => " playing " + a.playing,
 				_ => ""
 			});
 		for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), indent + "    ");
@@ -116,11 +116,18 @@ public static class Program
 		return row;
 	}
 
+	// An object with the script and the AudioSource that it plays its sounds on.
+	static T Scripted<T>(string name, float x = 0, float y = 5) where T : Component, new()
+	{
+		var o = Make(name, x, y);
+		o.AddComponent<AudioSource>();
+		return o.AddComponent<T>();
+	}
+
 	static void LevelsScene()
 	{
 		MainCamera();
-		var levels = Make("Levels", 0, 5).AddComponent<Levels>();
-		levels.gameObject.AddComponent<AudioSource>();
+		var levels = Scripted<Levels>("Levels");
 		levels.buttonsound = Clip("buttonsound");
 		levels.levels = Row("Level", true, true);
 		foreach (var level in levels.levels) level.GetComponent<BoxCollider>().enabled = false;
@@ -132,8 +139,7 @@ public static class Program
 	static void SelectionScene()
 	{
 		MainCamera();
-		var selection = Make("LevelSelection", 0, 5).AddComponent<LevelSelectionSceneScript>();
-		selection.gameObject.AddComponent<AudioSource>();
+		var selection = Scripted<LevelSelectionSceneScript>("LevelSelection");
 		selection.sound_touch = Clip("sound_touch");
 		selection.LevelPictures = Row("Picture", true, true);
 		selection.Locks = Row("Lock", false, false);
@@ -141,5 +147,49 @@ public static class Program
 		Make("OK", 0, 3, true).transform.parent = selection.levelLockedDialogue.transform;
 		selection.Backbutton = Make("Backbutton", 0, -3, true);
 		selection.loading = Make("loading", 0, -5, active: false);
+	}
+
+	// Build scenes 3 to 12, Level1 to Level10, each with what its intro touches.
+	static void LevelScene()
+	{
+		int scene = Application.loadedLevel;
+		var cam = MainCamera();
+		cam.AddComponent<TimeController>().enabled = false;
+		var start = Scripted<LevelStart>("LevelStart");
+		start.Cam = cam.GetComponent<Camera>();
+		start.levelStartTime = 2;
+		var ene = new GameObject[4];
+		for (int i = 0; i < 4; i++)
+		{
+			ene[i] = Make("ene" + (i + 1), 3 * i - 4.5f, 0);
+			ene[i].AddComponent<Animation>();
+			ene[i].AddComponent<AudioSource>().clip = Clip(scene == 4 && i == 0 ? "engine" : "voice");
+		}
+		(start.ene1, start.ene2, start.ene3, start.ene4) = (ene[0], ene[1], ene[2], ene[3]);
+		start.Md = Make("Md", 0, -3, active: false);
+		start.Md.AddComponent<LookAtTarget2>().target = ene[0].transform;
+		start.fake = Make("fake", -6, 4, true);
+		start.skipbtn = Make("Skip", 6, 4, true);
+		var look = cam.AddComponent<LookAtTarget>();
+		(look.target, look.setTar, look.setTar6) = (ene[0].transform, start.Md.transform, ene[2].transform);
+		if (scene == 4)
+		{
+			ene[0].AddComponent<CharterScript1>();
+			for (int i = 0; i < 5; i++)
+			{
+				var part = Make(i == 0 ? "body" : "tyre" + i, ene[0].transform.position.x, 0);
+				part.transform.parent = ene[0].transform;
+				if (i > 0) part.AddComponent<tyrerotate>();
+			}
+			ene[1].SetActive(false);
+			ene[2].SetActive(false);
+			var text = Scripted<MessageText>("MissionText", 0, 3);
+			text.TM = text.gameObject.AddComponent<TextMesh>();
+			text.typeWriterSound = Clip("typewriter");
+		}
+		if (scene == 5) ene[1].AddComponent<gunparticles6>();
+		if (scene == 8 || scene == 11) ene[1].AddComponent<gunparticles4>();
+		if (scene == 11) ene[3].AddComponent<gunparticles2>().enabled = false;
+		if (scene == 12) ene[0].SetActive(false);
 	}
 }

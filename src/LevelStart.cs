@@ -85,11 +85,12 @@ public class LevelStart : MonoBehaviour {
         if (Input.GetMouseButtonDown(0) && Physics.Raycast(ray, out hit) && hit.collider.gameObject.name == "Skip")
         {
             // Skipping must leave the scene in the same state each intro ends in: skip hidden, Md
-            // active, fake hidden, and the camera sent SetTar.
+            // active, fake hidden, the camera sent SetTar, and TimeController enabled.
             skipbtn.SetActive(false);
             Md.SetActive(true);
             fake.SetActive(false);
             GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar");
+            GameObject.FindWithTag("MainCamera").GetComponent<TimeController>().enabled = true;
             // Stopping by name only works because every intro was started by its string name; a
             // coroutine started any other way would keep running. Unused names are stopped
             // harmlessly.
@@ -107,8 +108,7 @@ public class LevelStart : MonoBehaviour {
 
 	/// <summary>
 	/// Every intro ends the same way: after levelStartTime it hides the skip button and fake,
-	/// retargets the camera, shows Md, and enables TimeController. A skip does everything here
-	/// except enabling TimeController.
+	/// retargets the camera, shows Md, and enables TimeController. A skip does all of it at once.
 	/// </summary>
 	IEnumerator levelStart()
 	{

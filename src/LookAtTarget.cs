@@ -9,10 +9,16 @@ public class LookAtTarget : MonoBehaviour
 {
 	public int level;
 	public Transform target;
+	// The transforms that the SetTar and SetTar6 messages point the target at.
+	public Transform setTar, setTar6;
 	public float speed = 8f;
 	Transform mTrans;
 
 	void Start () { mTrans = transform; }
+
+	void SetTar () { target = setTar; }
+
+	void SetTar6 () { target = setTar6; }
 
 	void LateUpdate ()
 	{

@@ -148,6 +148,7 @@ namespace UnityEngine
 		internal static List<Routine> routines = new List<Routine>();
 		internal static double time;
 		internal static int pending = -1;
+		static bool building;
 
 		internal static MethodInfo Method(object o, string name) =>
 			o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
@@ -192,12 +193,17 @@ namespace UnityEngine
 			objects.Clear();
 			routines.Clear();
 			Console.WriteLine($"scene {Application.loadedLevel} {scenes[Application.loadedLevel].name} loaded");
+			building = true;
 			scenes[Application.loadedLevel].build();
+			building = false;
+			Sync();
 		}
 
-		// An AudioSource with a clip plays it when it becomes enabled on an active object.
+		// An AudioSource with a clip plays it when it becomes enabled on an active object, once the
+		// scene is built.
 		internal static void Sync()
 		{
+			if (building) return;
 			foreach (var a in objects.SelectMany(o => o.GetComponents<AudioSource>()))
 			{
 				bool live = a.enabled && a.gameObject.activeInHierarchy && a.clip != null;
