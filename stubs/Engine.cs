@@ -166,7 +166,6 @@ namespace UnityEngine
 		{
 			Time.deltaTime = seconds * Time.timeScale;
 			time += Time.deltaTime;
-			Sync();
 			foreach (var b in Live())
 				if (!b.started) { b.started = true; Method(b, "Start")?.Invoke(b, null); }
 			Each("Update");
