@@ -85,8 +85,7 @@ public static class Program
 
 	static GameObject MainCamera()
 	{
-		var cam = Make("Main Camera", 0, 0);
-		cam.tag = "MainCamera";
+		var cam = new GameObject("Main Camera") { tag = "MainCamera" };
 		cam.transform.position = new Vector3(0, 0, -10);
 		cam.AddComponent<Camera>();
 		return cam;

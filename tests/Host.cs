@@ -26,5 +26,12 @@ static class Host
 		return output.ToString();
 	}
 
+	// Starts the host and loads build scene N.
+	public static void Open(int scene)
+	{
+		Start(false);
+		Type("scene " + scene);
+	}
+
 	public static GameObject Find(string name) => Player.objects.First(o => o.name == name);
 }

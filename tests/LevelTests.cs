@@ -3,12 +3,6 @@ using Xunit;
 
 public class LevelTests
 {
-	static string Open(int scene)
-	{
-		Host.Start(false);
-		return Host.Type("scene " + scene);
-	}
-
 	static T Get<T>(string name) => Host.Find(name).GetComponent<T>();
 
 	// The state that every intro, and the skip, ends in.
@@ -24,7 +18,7 @@ public class LevelTests
 	[Fact]
 	public void TheCarIntroStopsTheCarRetargetsThenHandsOver()
 	{
-		Open(4);
+		Host.Open(4);
 		var car = Host.Find("ene1").transform;
 		Host.Type("wait 0.5");
 		Assert.InRange(car.position.z, 2f, 3f);
@@ -53,7 +47,7 @@ public class LevelTests
 	[InlineData(12, 5, "ene1", null)]
 	public void EachLevelPlaysItsOwnIntroThenHandsOver(int scene, float seconds, string ene, string animation)
 	{
-		Open(scene);
+		Host.Open(scene);
 		Host.Type($"wait {seconds - .1f}");
 		AssertIntroEnded(false);
 		Host.Type("wait 0.2");
@@ -65,7 +59,7 @@ public class LevelTests
 	[Fact]
 	public void SkipEndsTheIntroAtOnceAndNothingLaterRuns()
 	{
-		Open(7);
+		Host.Open(7);
 		Host.Type("wait 0.7", "click fake");
 		AssertIntroEnded(false);
 		Host.Type("click Skip");
@@ -77,7 +71,7 @@ public class LevelTests
 	[Fact]
 	public void TheMissionTextTypesOneWordAtATimeThenHides()
 	{
-		Open(4);
+		Host.Open(4);
 		Assert.Contains("sound typewriter", Host.Type("wait 0.15"));
 		Assert.Equal("Criminal", Get<TextMesh>("MissionText").text);
 		string output = Host.Type("wait 0.6");
@@ -92,7 +86,7 @@ public class LevelTests
 	[Fact]
 	public void TheCameraAndMdTurnTowardTheirTargetsALittleEachFrame()
 	{
-		Open(3);
+		Host.Open(3);
 		var cam = Host.Find("Main Camera").transform;
 		var md = Host.Find("Md").transform;
 		var ene1 = Host.Find("ene1").transform;
@@ -105,7 +99,7 @@ public class LevelTests
 	[Fact]
 	public void ALookerOnTopOfItsTargetKeepsItsRotation()
 	{
-		Open(3);
+		Host.Open(3);
 		Host.Type("click Skip", "wait 0.2");
 		var cam = Host.Find("Main Camera").transform;
 		var md = Host.Find("Md").transform;

@@ -5,10 +5,9 @@ public class SelectionTests
 {
 	static void Open(int scene, int unlocked)
 	{
-		Host.Start(false);
 		PlayerPrefs.DeleteAll();
 		if (unlocked > 0) PlayerPrefs.SetInt("levels", unlocked);
-		Host.Type("scene " + scene);
+		Host.Open(scene);
 	}
 
 	[Fact]
