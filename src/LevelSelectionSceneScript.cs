@@ -65,17 +65,17 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 	public void sound_click(){
 		GetComponent<AudioSource>().PlayOneShot(sound_touch);
 	}
-	public void CheckLevelLocked(int temp)
+	public void CheckLevelLocked(int pictureIndex)
 	{
 		GetComponent<AudioSource>().PlayOneShot(sound_touch);
 		// The picture index is zero-based, so with 3 unlocked levels, indices 0 to 2 load and
 		// index 3 opens the dialog.
-		if(temp< unlockedLevels)
+		if(pictureIndex< unlockedLevels)
 		{
 			PlayerPrefs.Save();
 				loading.SetActive(true);
 				// Picture index 0 is Level1, which is build scene 3.
-				Application.LoadLevel(temp+3);
+				Application.LoadLevel(pictureIndex+3);
 			
 		}
 		else
@@ -86,11 +86,11 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 		}
 	}
 	
-	public void LevelLockDisplay(int temp)
+	public void LevelLockDisplay(int unlocked)
 	{
 		// Only locks from the first locked index upward are switched on; lower locks keep their
 		// scene state.
-		for(int i=temp;i<Locks.Length;i++){
+		for(int i=unlocked;i<Locks.Length;i++){
 			
 			Locks[i].SetActive(true);
 			
